@@ -34,6 +34,40 @@ namespace haffman_method_GUI.Tests
             return Path.Combine(dir, name);
         }
 
+        static int Run(string file, string arguments, out string error)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardError = true };
+            using (Process p = Process.Start(info))
+            {
+                error = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                return p.ExitCode;
+            }
+        }
+
+        static int Coder(string mode, string input, string output, out string error)
+        {
+            return Run("mono", "\"" + Path.Combine(Bin, "haffman_method.exe") + "\" " + mode + " \"" + input + "\" \"" + output + "\"", out error);
+        }
+
+        static void Click(MainForm form, string handler, string input, string output)
+        {
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(MainForm).GetField("ifp", flags).SetValue(form, input);
+            typeof(MainForm).GetField("ofp", flags).SetValue(form, output);
+            typeof(MainForm).GetMethod(handler, flags).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        // The form does not wait for the process it starts, so the test waits for its file.
+        static void WaitFor(string path, byte[] expected)
+        {
+            for (int i = 0; i < 300 && !(File.Exists(path) && File.ReadAllBytes(path).SequenceEqual(expected)); i++)
+            {
+                Thread.Sleep(100);
+            }
+            Assert.Equal(expected, File.ReadAllBytes(path));
+        }
+
         [Fact]
         public void MainFormOpensWithItsIconAndActionsDisabled()
         {
@@ -46,6 +80,52 @@ namespace haffman_method_GUI.Tests
                 Assert.Equal(16, form.Icon.Width);
                 Assert.All(new[] { "CodeButton", "DecodeButton", "GenTreeButton" }, name => Assert.False(form.Controls[name].Enabled));
             }
+        }
+
+        [Fact]
+        public void CodeThenDecodeButtonsRestoreTheInput()
+        {
+            string input = PathOf("in put.txt"), encoded = PathOf("en coded.bin"), decoded = PathOf("de coded.txt");
+            File.WriteAllText(input, Text);
+            Assert.Equal(0, Coder("-encode", input, PathOf("reference.bin"), out _));
+            Directory.SetCurrentDirectory(Bin);
+            using (MainForm form = new MainForm())
+            {
+                Click(form, "CodeButton_Click", input, encoded);
+                WaitFor(encoded, File.ReadAllBytes(PathOf("reference.bin")));
+                Click(form, "DecodeButton_Click", encoded, decoded);
+                WaitFor(decoded, File.ReadAllBytes(input));
+            }
+        }
+
+        public static IEnumerable<object[]> Inputs()
+        {
+            yield return new object[] { Enumerable.Range(0, 256).Select(i => (byte)i).Concat(new byte[3]).ToArray(), false };
+            yield return new object[] { new byte[0], false };
+            yield return new object[] { Enumerable.Repeat((byte)'z', 100).ToArray(), false };
+            yield return new object[] { Encoding.UTF8.GetBytes(Text), true };
+        }
+
+        [Theory, MemberData(nameof(Inputs))]
+        public void EncodeThenDecodeRestoresTheInput(byte[] data, bool redundant)
+        {
+            File.WriteAllBytes(PathOf("in put"), data);
+            Assert.Equal(0, Coder("-encode", PathOf("in put"), PathOf("en coded"), out _));
+            Assert.Equal(0, Coder("-decode", PathOf("en coded"), PathOf("de coded"), out _));
+            Assert.Equal(data, File.ReadAllBytes(PathOf("de coded")));
+            if (redundant)
+            {
+                Assert.True(new FileInfo(PathOf("en coded")).Length < data.Length);
+            }
+        }
+
+        [Theory]
+        [InlineData("-pack")]
+        [InlineData("-encode")]
+        public void WrongUseGetsOneLineAndAFailure(string mode)
+        {
+            Assert.NotEqual(0, Coder(mode, PathOf("missing.txt"), PathOf("out"), out string error));
+            Assert.Single(error.Trim().Split('\n'));
         }
     }
 }
