@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 
 namespace haffman_method
 {
@@ -26,9 +27,13 @@ namespace haffman_method
                 {
                     Decode(args[1], args[2]);
                 }
+                else if (args.Length == 4 && args[0] == "-tree" && (args[3] == "S" || args[3] == "N"))
+                {
+                    File.WriteAllText(args[2], DrawTree(File.ReadAllBytes(args[1]), args[3] == "S"));
+                }
                 else
                 {
-                    Console.Error.WriteLine("Використання: haffman_method.exe -encode|-decode <вхідний файл> <вихідний файл>");
+                    Console.Error.WriteLine("Використання: haffman_method.exe -encode|-decode <вхідний файл> <вихідний файл> | -tree <вхідний файл> <вихідний файл> S|N");
                     return 1;
                 }
                 return 0;
@@ -134,6 +139,35 @@ namespace haffman_method
                     writer.Write((byte)(bits << (8 - used)));
                 }
             }
+        }
+
+        // Writes the tree that Encode builds in Graphviz's dot language: inner nodes show their
+        // weight, leaves their byte as a character (symbols) or as its decimal value.
+        static string DrawTree(byte[] data, bool symbols)
+        {
+            StringBuilder dot = new StringBuilder("digraph tree\n{\n");
+            Node root = Build(Count(data));
+            if (root != null)
+            {
+                int next = 0;
+                DrawNode(root, dot, symbols, ref next);
+            }
+            return dot.Append("}\n").ToString();
+        }
+
+        static int DrawNode(Node node, StringBuilder dot, bool symbols, ref int next)
+        {
+            int id = next++;
+            if (node.Symbol >= 0)
+            {
+                string label = symbols ? ((char)node.Symbol).ToString().Replace("\\", "\\\\").Replace("\"", "\\\"") : node.Symbol.ToString();
+                dot.AppendFormat("n{0} [shape=box, label=\"{1}\"];\n", id, label);
+                return id;
+            }
+            dot.AppendFormat("n{0} [label=\"{1}\"];\n", id, node.Weight);
+            dot.AppendFormat("n{0} -> n{1} [label=\"0\"];\n", id, DrawNode(node.Zero, dot, symbols, ref next));
+            dot.AppendFormat("n{0} -> n{1} [label=\"1\"];\n", id, DrawNode(node.One, dot, symbols, ref next));
+            return id;
         }
 
         static void Decode(string inputPath, string outputPath)

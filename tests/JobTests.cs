@@ -45,9 +45,9 @@ namespace haffman_method_GUI.Tests
             }
         }
 
-        static int Coder(string mode, string input, string output, out string error)
+        static int Coder(string mode, string input, string output, out string error, string labels = "")
         {
-            return Run("mono", "\"" + Path.Combine(Bin, "haffman_method.exe") + "\" " + mode + " \"" + input + "\" \"" + output + "\"", out error);
+            return Run("mono", "\"" + Path.Combine(Bin, "haffman_method.exe") + "\" " + mode + " \"" + input + "\" \"" + output + "\" " + labels, out error);
         }
 
         static void Click(MainForm form, string handler, string input, string output)
@@ -126,6 +126,36 @@ namespace haffman_method_GUI.Tests
         {
             Assert.NotEqual(0, Coder(mode, PathOf("missing.txt"), PathOf("out"), out string error));
             Assert.Single(error.Trim().Split('\n'));
+        }
+
+        [Theory]
+        [InlineData("S", "label=\"a\"", "label=\"\\\"\"", "label=\"\\\\\"")]
+        [InlineData("N", "label=\"97\"", "label=\"34\"", "label=\"92\"")]
+        public void TreeModeLabelsLeavesAsCharactersOrNumbers(string labels, params string[] leaves)
+        {
+            File.WriteAllText(PathOf("in.txt"), "aa\"\\");
+            Assert.Equal(0, Coder("-tree", PathOf("in.txt"), PathOf("tree.dot"), out _, labels));
+            string dot = File.ReadAllText(PathOf("tree.dot"));
+            Assert.All(leaves, leaf => Assert.Contains(leaf, dot));
+            Assert.DoesNotContain(labels == "S" ? "label=\"97\"" : "label=\"a\"", dot);
+        }
+
+        [Theory, InlineData("S"), InlineData("N")]
+        public void DrawTreeWritesOnlyAPicture(string labels)
+        {
+            string input = PathOf("in.txt"), output = Path.Combine(dir, "pictures", "tr ee.png");
+            File.WriteAllText(input, "He said \"a\\b\" twice.\n");
+            Directory.CreateDirectory(Path.GetDirectoryName(output));
+            Assert.Equal(0, Run(Path.Combine(Bin, "draw_tree.bat"), "\"" + input + "\" \"" + output + "\" " + labels, out _));
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(output).Take(4));
+            Assert.Equal(new[] { output }, Directory.GetFiles(Path.GetDirectoryName(output)));
+        }
+
+        [Fact]
+        public void DrawTreeOfAMissingFileFailsWithoutAPicture()
+        {
+            Assert.NotEqual(0, Run(Path.Combine(Bin, "draw_tree.bat"), "\"" + PathOf("missing.txt") + "\" \"" + PathOf("tree.png") + "\" S", out _));
+            Assert.False(File.Exists(PathOf("tree.png")));
         }
     }
 }
