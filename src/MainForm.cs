@@ -45,6 +45,7 @@ namespace haffman_method_GUI
             // Quotes keep a path with spaces as one argument.
             p.StartInfo.Arguments = "-encode \"" + ifp + "\" \"" + ofp + "\"";
             p.Start();
+            p.Dispose();
         }
 
         private void DecodeButton_Click(object sender, EventArgs e)
@@ -53,6 +54,7 @@ namespace haffman_method_GUI
             p.StartInfo = new ProcessStartInfo("haffman_method.exe");
             p.StartInfo.Arguments = "-decode \"" + ifp + "\" \"" + ofp + "\"";
             p.Start();
+            p.Dispose();
         }
 
         private void GenTreeButton_Click(object sender, EventArgs e)
@@ -73,9 +75,11 @@ namespace haffman_method_GUI
                     break;
                 case DialogResult.Cancel:
                     // Cancel returns before Start, so nothing runs.
+                    p.Dispose();
                     return;
             }
             p.Start();
+            p.Dispose();
         }
     }
 }
