@@ -33,7 +33,7 @@ namespace haffman_method_GUI
             SaveFileDialog.FileName = "";
             if (SaveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                OFTextBox.Text = this.ofp = SaveFileDialog.FileName;
+                OFTextBox.Text = ofp = SaveFileDialog.FileName;
             }
             CodeButton.Enabled = DecodeButton.Enabled = GenTreeButton.Enabled = ifp != "" && ofp != "";
         }
